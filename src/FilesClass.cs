@@ -61,9 +61,10 @@ namespace SlideShow3
     private bool IsGraphicExt(string s)
     {
       // Returns false for a recognised extension and true for anything else. The test is
-      // case-insensitive through ToLower, so "A.JPG" is kept while "a.jpeg" is removed.
+      // case-insensitive through ToLower, so "A.JPG" and "a.jpeg" are kept.
       if (s.ToLower().EndsWith(".png") == true) return false;
       else if (s.ToLower().EndsWith(".jpg") == true) return false;
+      else if (s.ToLower().EndsWith(".jpeg") == true) return false;
       else if (s.ToLower().EndsWith(".tif") == true) return false;
       else if (s.ToLower().EndsWith(".tiff") == true) return false;
       else if (s.ToLower().EndsWith(".ico") == true) return false;
