@@ -110,5 +110,27 @@ namespace SlideShow3.Tests
       foreach (string image in new[] { "play5.png", "stop.png" })
         Assert.True(File.Exists(Path.Combine(outputDir, "images", image)), image);
     }
+
+    [Fact]
+    public void EveryShaderTheEffectsLoadIsShippedAsPs20Bytecode()
+    {
+      Dictionary<string, byte[]> resources = ReadResources();
+      var shaders = Directory.GetFiles(srcDir, "*.cs")
+        .SelectMany(f => Regex.Matches(File.ReadAllText(f), "component/(Shaders/\\w+\\.ps)").Cast<Match>())
+        .Select(m => m.Groups[1].Value.ToLowerInvariant()).Distinct().ToList();
+      Assert.Equal(13, shaders.Count);
+      foreach (string shader in shaders)
+      {
+        Assert.True(resources.ContainsKey(shader), shader);
+        byte[] code = resources[shader];
+        Assert.True(code.Length % 4 == 0 && code.Length >= 8, shader);
+        Assert.Equal(0xFFFF0200u, BitConverter.ToUInt32(code, 0));
+        Assert.Equal(0x0000FFFFu, BitConverter.ToUInt32(code, code.Length - 4));
+      }
+
+      // CloudyTransitionEffect opens the cloud texture from the working directory, the output folder.
+      byte[] clouds = File.ReadAllBytes(Path.Combine(outputDir, "../../Shaders/clouds.png"));
+      Assert.Equal(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' }, clouds.Take(4));
+    }
   }
 }
