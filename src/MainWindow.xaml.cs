@@ -355,7 +355,13 @@ namespace SlideShow3
         }
         private void DoProper()
         {
-
+            if (!IsGoStopPlay()) return;
+            if (!(wp1.Children.Count == 1)) return;
+            ImagesClass ic = new ImagesClass();
+            System.IO.FileInfo fi = new System.IO.FileInfo(SG.lpf[SG.ilpf]);
+            MessageBox.Show(fi.Name + Environment.NewLine
+                + "Размер: " + ic.GetImageWidth(fi.FullName) + " x " + ic.GetImageHeight(fi.FullName) + Environment.NewLine
+                + "Дата съёмки: " + SG.GetDate(fi));
         }
         private void DoSettings()
         {
