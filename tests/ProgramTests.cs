@@ -87,8 +87,7 @@ namespace SlideShow3.Tests
       Assert.Equal(37.0, Call("ImagesClass", "GetImageWidth", path));
       Assert.Equal(23.0, Call("ImagesClass", "GetImageHeight", path));
       object[] args = { path, 0.0, 0.0 };
-      Type type = program.GetType("SlideShow3.ImagesClass");
-      type.GetMethod("GetImageSize").Invoke(Activator.CreateInstance(type, true), args);
+      Call("ImagesClass", "GetImageSize", args);
       Assert.Equal(new object[] { path, 37.0, 23.0 }, args);
     }
 
