@@ -14,9 +14,9 @@ namespace SlideShow3
   {
     internal CloudyTransitionEffect()
     {
-      // The texture is read from a relative file path, not an assembly resource. UpdateShaderValue
+      // The texture is read from the assembly's resources, like the shaders. UpdateShaderValue
       // pushes it to the shader at once.
-      CloudImage = new ImageBrush(new BitmapImage(new Uri("../../Shaders/clouds.png", UriKind.RelativeOrAbsolute)));
+      CloudImage = new ImageBrush(new BitmapImage(new Uri("pack://application:,,,/SlideShow3;component/Shaders/clouds.png", UriKind.RelativeOrAbsolute)));
       UpdateShaderValue(CloudImageProperty);
     }
 

@@ -127,9 +127,11 @@ namespace SlideShow3.Tests
         Assert.Equal(0x0000FFFFu, BitConverter.ToUInt32(code, code.Length - 4));
       }
 
-      // CloudyTransitionEffect opens the cloud texture from the working directory, the output folder.
-      byte[] clouds = File.ReadAllBytes(Path.Combine(outputDir, "../../Shaders/clouds.png"));
-      Assert.Equal(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' }, clouds.Take(4));
+      // CloudyTransitionEffect loads the cloud texture from the assembly's resources, wherever it runs.
+      string cloudy = File.ReadAllText(Path.Combine(srcDir, "CloudyTransitionEffect.cs"));
+      string clouds = Regex.Match(cloudy, "component/(Shaders/\\w+\\.png)").Groups[1].Value.ToLowerInvariant();
+      Assert.True(resources.ContainsKey(clouds), "cloud texture resource: " + clouds);
+      Assert.Equal(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' }, resources[clouds].Take(4));
     }
   }
 }
