@@ -390,7 +390,7 @@ namespace SlideShow3
         }
         private void gr0_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
-            if (!Keyboard.IsKeyDown(Key.LeftShift)) return;
+            if (!isDragging) return;
             isDragging = false;
             var draggable = sender as UIElement;
             upPosition = e.GetPosition(this);
@@ -565,6 +565,7 @@ namespace SlideShow3
         }
         private void Dame_Completed(object sender, EventArgs e)
         {
+            if (IsGoStopPlay()) return;
             ImagesClass imgC = new ImagesClass();
             SG.GetNextPrevI(1);
             countE = SG.GetRandomI();

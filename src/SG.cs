@@ -92,6 +92,8 @@ namespace SlideShow3
       IntPtr desktop = graphics.GetHdc();
       int logicalScreenHeight = GetDeviceCaps(desktop, (int)DeviceCap.LOGPIXELSY);
       int logicalScreenWidth = GetDeviceCaps(desktop, (int)DeviceCap.LOGPIXELSX);
+      graphics.ReleaseHdc(desktop);
+      graphics.Dispose();
       resX1 = System.Windows.SystemParameters.PrimaryScreenWidth;
       resY1 = System.Windows.SystemParameters.PrimaryScreenHeight;
 
