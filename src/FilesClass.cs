@@ -47,10 +47,9 @@ namespace SlideShow3
           System.IO.SearchOption.TopDirectoryOnly));
 
       // Удалю из списка все неграфические файлы
-      Predicate<string> match = IsGraphicExt;
-      // RemoveAll drops every path for which IsGraphicExt returns true, so only the files it
+      // RemoveAll drops every path for which IsNotGraphicExt returns true, so only the files it
       // returns false for are kept; subfolders were already excluded by TopDirectoryOnly.
-      lpf.RemoveAll(match);
+      lpf.RemoveAll(IsNotGraphicExt);
 
       // Arrow cursor
       System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
@@ -58,7 +57,7 @@ namespace SlideShow3
       return lpf;
     }
 
-    private bool IsGraphicExt(string s)
+    private bool IsNotGraphicExt(string s)
     {
       // Returns false for a recognised extension and true for anything else. The test is
       // case-insensitive through ToLower, so "A.JPG" and "a.jpeg" are kept.
