@@ -90,15 +90,15 @@ namespace SlideShow3
     {
       System.Drawing.Graphics graphics = System.Drawing.Graphics.FromHwnd(IntPtr.Zero);
       IntPtr desktop = graphics.GetHdc();
-      int logicalScreenHeight = GetDeviceCaps(desktop, (int)DeviceCap.LOGPIXELSY);
-      int logicalScreenWidth = GetDeviceCaps(desktop, (int)DeviceCap.LOGPIXELSX);
+      int logPixelsY = GetDeviceCaps(desktop, (int)DeviceCap.LOGPIXELSY);
+      int logPixelsX = GetDeviceCaps(desktop, (int)DeviceCap.LOGPIXELSX);
       graphics.ReleaseHdc(desktop);
       graphics.Dispose();
       resX1 = System.Windows.SystemParameters.PrimaryScreenWidth;
       resY1 = System.Windows.SystemParameters.PrimaryScreenHeight;
 
-      dpiX = (double)logicalScreenWidth;
-      dpiY = (double)logicalScreenHeight;
+      dpiX = logPixelsX;
+      dpiY = logPixelsY;
       // Converts device-independent units to physical pixels: 1280 units at 144 DPI gives 1280 ×
       // 144 / 96 = 1920.
       resX = resX1 * dpiX / 96;
