@@ -560,10 +560,10 @@ namespace SlideShow3
             da.AccelerationRatio = 0.5;
             da.DecelerationRatio = 0.5;
             da.Duration = TimeSpan.FromMilliseconds(1500);
-            da.Completed += Dame_Completed;
+            da.Completed += Da_Completed;
             SG.te[countE].BeginAnimation(TransitionEffect.ProgressProperty, da);
         }
-        private void Dame_Completed(object sender, EventArgs e)
+        private void Da_Completed(object sender, EventArgs e)
         {
             if (IsGoStopPlay()) return;
             ImagesClass imgC = new ImagesClass();
