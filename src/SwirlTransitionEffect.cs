@@ -31,10 +31,10 @@ namespace SlideShow3
       set { SetValue(TwistAmountProperty, value); }
     }
     /// <summary>
-    /// Registered under the name "FuzzyAmount", with Math.PI as its default.
+    /// The default is Math.PI.
     /// </summary>
     public static readonly DependencyProperty TwistAmountProperty =
-      DependencyProperty.Register("FuzzyAmount", typeof(double),
+      DependencyProperty.Register("TwistAmount", typeof(double),
         typeof(SwirlTransitionEffect),
         new UIPropertyMetadata(Math.PI, PixelShaderConstantCallback(1)));
   }
