@@ -65,9 +65,7 @@ namespace SlideShow3
       System.IO.FileInfo fi = new System.IO.FileInfo(imageFilePath);
 
       string fileDate;
-      DateTime dt;
-      dt = default(DateTime);
-      dt = fi.LastWriteTime;
+      DateTime dt = fi.LastWriteTime;
 
       // Добавлю изображение
       sp.Children.Add(this.GetPhotoImage(imageFilePath, imageHeight));
@@ -139,8 +137,7 @@ namespace SlideShow3
       wp.Children.Clear();
       wp.HorizontalAlignment = HorizontalAlignment.Left;
       wp.VerticalAlignment = VerticalAlignment.Bottom;
-      ImagesClass ic = new ImagesClass();
-      wp.Children.Add(ic.GetPhotoImage(filePath, imgHeight));
+      wp.Children.Add(this.GetPhotoImage(filePath, imgHeight));
     }
 
     public void PutImageWP(Canvas wp, string filePath, double imgHeight)
@@ -148,8 +145,7 @@ namespace SlideShow3
       wp.Children.Clear();
       wp.HorizontalAlignment = HorizontalAlignment.Center;
       wp.VerticalAlignment = VerticalAlignment.Center;
-      ImagesClass ic = new ImagesClass();
-      wp.Children.Add(ic.GetPhotoImage(filePath, imgHeight));
+      wp.Children.Add(this.GetPhotoImage(filePath, imgHeight));
     }
 
     /// <summary>
@@ -190,8 +186,7 @@ namespace SlideShow3
       wp.Children.Clear();
       wp.HorizontalAlignment = HorizontalAlignment.Center;
       wp.VerticalAlignment = VerticalAlignment.Center;
-      ImagesClass ic = new ImagesClass();
-      wp.Children.Add(ic.GetPhotoImage(filePath, imgWidth, imgHeight));
+      wp.Children.Add(this.GetPhotoImage(filePath, imgWidth, imgHeight));
     }
 
     public void PutImageWP(WrapPanel wp, string filePath, double imgWidth, double imgHeight, int opacity)
@@ -199,8 +194,7 @@ namespace SlideShow3
       wp.Children.Clear();
       wp.HorizontalAlignment = HorizontalAlignment.Center;
       wp.VerticalAlignment = VerticalAlignment.Center;
-      ImagesClass ic = new ImagesClass();
-      wp.Children.Add(ic.GetPhotoImage(filePath, imgWidth, imgHeight));
+      wp.Children.Add(this.GetPhotoImage(filePath, imgWidth, imgHeight));
       // Opacity is set from an int, so within Opacity's 0 to 1 range only 0 (invisible) and 1
       // (fully visible) can be expressed.
       wp.Children[0].Opacity = opacity;
