@@ -125,9 +125,7 @@ namespace SlideShow3
             String photoDirPath = fc.GetPhotoDirPath();
             if (photoDirPath == null)
             {
-                TextBlock textBlock = new TextBlock();
-                textBlock.Text = "Ошибка при определении папки с графическими файлами" + Environment.NewLine + "Выберите другую папку";
-                MessageBox.Show(textBlock.Text);
+                MessageBox.Show("Ошибка при определении папки с графическими файлами" + Environment.NewLine + "Выберите другую папку");
             }
             else
             {
@@ -706,8 +704,6 @@ namespace SlideShow3
 
         private void ScaleImage()
         {
-
-            ImagesClass imgC = new ImagesClass();
         }
 
         private void bRotate_Click(object sender, RoutedEventArgs e)
@@ -755,8 +751,7 @@ namespace SlideShow3
         private void sl0_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
         {
             if (!(wp1.Children.Count == 1)) return;
-            Image img = new Image();
-            img = (Image)wp1.Children[0];
+            Image img = (Image)wp1.Children[0];
             img.Height = sl0.Value;
         }
 
