@@ -381,7 +381,7 @@ namespace SlideShow3
             {
                 if (SG.ilpf < 0) return;
                 ImagesClass imgC = new ImagesClass();
-                imgC.PutImageWP(wp1, SG.lpf[SG.ilpf], 600);
+                imgC.PutImageWP(wp1, SG.lpf[SG.ilpf], SG.imgHeight);
                 SG.firstAfterBrowse = false;
             }
 
